@@ -4,11 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System;
-public enum Bolum
-{
-    Birinci,
-    İkinci
-}
 public class Karakter : MonoBehaviour
 {
     public GameObject[] GorevRadarLight;    //görev objeleri için açılıp kapatılıcak radar efekti
