@@ -110,8 +110,6 @@ public static class Sahneler
         k.Sprites = new[] { "Kitap", "Pil", "Kart", "Anahtar", "Tabanca", "Sandik", "ilac", "Radar", "1", "2", "3", "4", "5", "6", "7", "8" }
             .Select(ad => new Sprite { name = ad }).ToArray();
 
-        k.ResearchPack = Obje("ResearchPack", canvas, false);
-        Obje("BarImg", k.ResearchPack).AddComponent<Image>();
         k.UmutsuzlukBar = Obje("UmutsuzlukBar", canvas);
         k.UmutsuzlukBar.AddComponent<Image>().fillAmount = 0;
         k.UmutsuzlukTxt = Yazi("UmutsuzlukTxt", k.UmutsuzlukBar);
@@ -270,6 +268,8 @@ public static class Sahneler
         k.Panel = Obje("Panel", canvas);
         k.LoadingCanvas = Obje("LoadingCanvas", canvas, false);
         k.LoadingTxt = Yazi("LoadingTxt", k.LoadingCanvas);
+        k.ResearchPack = Obje("ResearchPack", canvas, false);
+        Obje("BarImg", k.ResearchPack).AddComponent<Image>();
         k.SearchButton = Dugme("SearchButton", canvas, null);
         k.QuestionMark = Yazi("QuestionMark", canvas, "?");
         k.ETxt = Yazi("ETxt", canvas);

@@ -776,9 +776,10 @@ public class Karakter : MonoBehaviour
     public void UseItem()
     {
         Cursor.visible = false;
-        // Indexes by SecilenItem, which can equal Items.Count. Removing an item can also leave the
-        // index past the end, and that index is reused again below.
-        switch (Items[SecilenItem])
+        // Indexes by SecilenItem, which can equal Items.Count. The item is read once, since a case
+        // can remove it from Items.
+        string Item = Items[SecilenItem];
+        switch (Item)
         {
             case "Kitap":
                 Items.Remove("Kitap");
@@ -877,7 +878,7 @@ public class Karakter : MonoBehaviour
                 Radar = true;
                 break;
         }
-        if (Radar && Items[SecilenItem] != "Radar")
+        if (Radar && Item != "Radar")
             Radar = false;
         SaveGame();
         if (Items.Count > 0)
@@ -1031,10 +1032,7 @@ public class Karakter : MonoBehaviour
                 case "KitaplikGorev":
                     Kitaplikta = false;
                     break;
-                case "PilGorev":
-                    // Exit clears the clock flag on "PilGorev", while enter sets it on
-                    // "SaatGorev". The flag therefore only clears when a trigger with that other
-                    // name is left.
+                case "SaatGorev":
                     SaatinOnunde = false;
                     break;
                 case "MorgGorev":
@@ -1074,9 +1072,11 @@ public class Karakter : MonoBehaviour
             SonInp = pInp;
             BakilanObje.GetComponent<Gorev>().Kamera.SetActive(false);
             KontrolleriAc();
+            // The PC entry is stored as "PC<Durum>" with the step that is done; GorevLoad recognises
+            // only Durum 0 and 1.
+            string PcGorevi = "PC" + BakilanObje.GetComponent<Gorev>().Durum + "|";
             BakilanObje.GetComponent<Gorev>().GorevBasarili(true);
-            // The PC entry is stored as "PC$<Durum>". GorevLoad recognises only Durum 0 and 1.
-            TamamlananGorevler += "PC$" + BakilanObje.GetComponent<Gorev>().Durum + "|";
+            TamamlananGorevler += PcGorevi;
         }
     }// pc görevine girilen şifreyi kontrol eden metod
     public IEnumerator Bayil(float _time = 0f)
@@ -1281,9 +1281,11 @@ public class Karakter : MonoBehaviour
             // With unlimited battery the saved value is ignored and 5 is used instead.
             PilOmru = SinirsizPil ? 5 : float.Parse(sValueList[0]);
             Resim = int.Parse(sValueList[1]);
-            // Assigning Umutsuzluk here can itself call SaveGame when the value changes and is
-            // below 95. That happens before the tagged objects are pruned, so SaveData is
-            // rewritten from the current scene first.
+            // The inventory is loaded first, since assigning Umutsuzluk can itself call SaveGame
+            // (when the value changes and is below 95), which writes the inventory. That happens
+            // before the tagged objects are pruned, so SaveData is rewritten from the current scene
+            // first.
+            EnvanterLoad();
             Umutsuzluk = int.Parse(sValueList[2]);
         }
         transform.position = new Vector3(float.Parse(POS[0]), float.Parse(POS[1]), float.Parse(POS[2]));
@@ -1297,14 +1299,10 @@ public class Karakter : MonoBehaviour
             if (D)
                 Destroy(G);
         }
-        if (Bolumum == Bolum.Birinci)
-            EnvanterLoad();
     }//yükle metodu
     public void EnvanterSave()
     {
-        // With an empty inventory nothing is written, so the previous EnvanterSaveData stays and
-        // old items can come back on load.
-        if (Items.Count > 0)
+        // An empty inventory is written too, so used-up items do not come back on load.
         {
             string str = string.Empty;
             foreach (string pStr in Items)
@@ -1343,7 +1341,7 @@ public class Karakter : MonoBehaviour
     /// GorevBasarili(false), and re-appending to TamamlananGorevler also rewrites the save each
     /// time.
     /// </summary>
-    public void GorevLoad() { Debug.Log(PlayerPrefs.GetString("GorevlerSaveData")); string Save = PlayerPrefs.GetString("GorevlerSaveData"); string[] sItemList = Save.Split('$'); string[] Gorevler = sItemList[0].Split('|'); if (Save != string.Empty && sItemList.Length > 0) { AsansorKapisi.GetComponent<Gorev>().AsansorDurumu = sItemList[1] == "False" ? false : true; SayiTxt.gameObject.SetActive(sItemList[2] == "False" ? false : true); SayiTxt2.gameObject.SetActive(sItemList[3] == "False" ? false : true); } Debug.Log(Save); foreach (string G in Gorevler) { switch (G) { case "Kitap": Items.Remove("Kitap"); KapanacakObje = Envanter; ObjeKapat(); Kitaplik.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kitap|"; break; case "Kart": Items.Remove("Kart"); KapanacakObje = Envanter; ObjeKapat(); AsansorKapisi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kart|"; break; case "Silah": break; case "Pil": Items.Remove("Pil"); KapanacakObje = Envanter; ObjeKapat(); Saat.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Pil|"; break; case "TuvaletKey": Items.Remove("TuvaletKey"); KapanacakObje = Envanter; ObjeKapat(); TuvaletKapisi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "TuvaletKey|"; break; case "MorgAnahtar": Items.Remove("MorgAnahtar"); KapanacakObje = Envanter; ObjeKapat(); MorgBolmesi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "MorgAnahtar|"; break; case "Kat2Oda1Key": Items.Remove("Kat2Oda1Key"); KapanacakObje = Envanter; ObjeKapat(); Kat2Oda1Kapi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kat2Oda1Key|"; break; case "PC$0": PCGorev.GetComponent<Gorev>().Durum = 0; PCGorev.GetComponent<Gorev>().GorevBasarili(false); break; case "PC$1": PCGorev.GetComponent<Gorev>().Durum = 1; PCGorev.GetComponent<Gorev>().GorevBasarili(false); break; } } }//görevleri açan metod
+    public void GorevLoad() { Debug.Log(PlayerPrefs.GetString("GorevlerSaveData")); string Save = PlayerPrefs.GetString("GorevlerSaveData"); string[] sItemList = Save.Split('$'); string[] Gorevler = sItemList[0].Split('|'); if (Save != string.Empty && sItemList.Length > 0) { AsansorKapisi.GetComponent<Gorev>().AsansorDurumu = sItemList[1] == "False" ? false : true; SayiTxt.gameObject.SetActive(sItemList[2] == "False" ? false : true); SayiTxt2.gameObject.SetActive(sItemList[3] == "False" ? false : true); } Debug.Log(Save); foreach (string G in Gorevler) { switch (G) { case "Kitap": Items.Remove("Kitap"); KapanacakObje = Envanter; ObjeKapat(); Kitaplik.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kitap|"; break; case "Kart": Items.Remove("Kart"); KapanacakObje = Envanter; ObjeKapat(); AsansorKapisi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kart|"; break; case "Silah": break; case "Pil": Items.Remove("Pil"); KapanacakObje = Envanter; ObjeKapat(); Saat.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Pil|"; break; case "TuvaletKey": Items.Remove("TuvaletKey"); KapanacakObje = Envanter; ObjeKapat(); TuvaletKapisi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "TuvaletKey|"; break; case "MorgAnahtar": Items.Remove("MorgAnahtar"); KapanacakObje = Envanter; ObjeKapat(); MorgBolmesi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "MorgAnahtar|"; break; case "Kat2Oda1Key": Items.Remove("Kat2Oda1Key"); KapanacakObje = Envanter; ObjeKapat(); Kat2Oda1Kapi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kat2Oda1Key|"; break; case "PC0": PCGorev.GetComponent<Gorev>().Durum = 0; PCGorev.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "PC0|"; break; case "PC1": PCGorev.GetComponent<Gorev>().Durum = 1; PCGorev.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "PC1|"; break; } } }//görevleri açan metod
     public void NefesAl()
     {
         Sound("Nefes");

@@ -121,7 +121,7 @@ namespace UnityEngine
         {
             if (building) return;
             MonoBehaviour m;
-            while ((m = asleep.Find(b => b.destroyed || b.gameObject.activeInHierarchy)) != null)
+            while (!ReferenceEquals(m = asleep.Find(b => b.destroyed || b.gameObject.activeInHierarchy), null))
             {
                 asleep.Remove(m);
                 if (m.destroyed) continue;
