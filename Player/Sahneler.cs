@@ -120,7 +120,7 @@ public static class Sahneler
         k.UseButton = Dugme("BtnUse", k.Envanter, null);
         k.TxtEnvanterBtnUse = Yazi("TxtEnvanterBtnUse", k.UseButton.gameObject);
         Obje("ImgItem", k.Envanter).AddComponent<Image>();
-        k.BtnEnvanter = Dugme("BtnEnvanter", canvas, () => { k.KontrolleriKapat(0); k.SelectedItemChange(0); k.ObjeAc(k.Envanter); });
+        k.BtnEnvanter = Dugme("BtnEnvanter", canvas, () => { k.Cursorum = true; k.KontrolleriKapat(0); k.SelectedItemChange(0); k.ObjeAc(k.Envanter); });
         k.ItemAddGrup = Obje("ItemAddGrup", canvas, false);
         Obje("Img", k.ItemAddGrup).AddComponent<Image>();
         Yazi("Txt", k.ItemAddGrup);
@@ -167,28 +167,28 @@ public static class Sahneler
         GameObject sandik = Esya("SandikGorev", 10, -8, 10);
 
         // Quest zones on the row z = 30, 4 units wide.
-        Gorev kitaplik = Alan("KitaplikGorev", Gorevim.Kitaplik, 0, 0, k);
+        Gorev kitaplik = Alan("KitaplikGorev", Gorevim.Kitaplik, 0, 0);
         kitaplik.KilitKitap = Obje("KilitKitap", null, false);
         kitaplik.UstKatHastaOdaKapi = Obje("UstKatHastaOdaKapi");
         k.Kitaplik = kitaplik.gameObject;
-        Gorev saat = Alan("SaatGorev", Gorevim.Saat, 10, 0, k);
+        Gorev saat = Alan("SaatGorev", Gorevim.Saat, 10, 0);
         saat.UstKatSonOda = Kapi("UstKatSonOda");
         k.Saat = saat.gameObject;
         GameObject asansor = Obje("elevator_A", null, true, 50, 0, 30);
         asansor.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
         asansor.AddComponent<Animator>();
-        Gorev asansorKapisi = Alan("AsansorGorev", Gorevim.Asansor, 20, 0, k);
+        Gorev asansorKapisi = Alan("AsansorGorev", Gorevim.Asansor, 20, 0);
         asansorKapisi.AsansorKapi = Kapi("AsansorKapi");
         asansorKapisi.AsansorKabini = asansor;
         k.AsansorKapisi = asansorKapisi.gameObject;
-        Gorev tuvalet = Alan("TuvaletKapiGorev", Gorevim.Tuvalet, 30, 0, k);
+        Gorev tuvalet = Alan("TuvaletKapiGorev", Gorevim.Tuvalet, 30, 0);
         tuvalet.TuvaletKapi = Kapi("TuvaletKapi");
         k.TuvaletKapisi = tuvalet.gameObject;
-        Gorev morg = Alan("MorgGorev", Gorevim.Morg, 0, -8, k);
+        Gorev morg = Alan("MorgGorev", Gorevim.Morg, 0, -8);
         morg.MorgBolme = Kapi("MorgBolme");
         morg.Sandik = sandik;
         k.MorgBolmesi = morg.gameObject;
-        Gorev oda = Alan("Kat2HOda1Gorev", Gorevim.Kat2Oda1, 0, 5, k);
+        Gorev oda = Alan("Kat2HOda1Gorev", Gorevim.Kat2Oda1, 0, 5);
         oda.Kat2Oda1Kapi = Kapi("Kat2Oda1Kapi");
         k.Kat2Oda1Kapi = oda.gameObject;
         GameObject disKapi = Esya("DisKapi", 60, 0, 30);
@@ -304,7 +304,7 @@ public static class Sahneler
     }
 
     /// <summary>A quest zone with its Gorev, its cut-scene camera and its radar light.</summary>
-    static Gorev Alan(string ad, Gorevim gorevim, float x, float y, Karakter k)
+    static Gorev Alan(string ad, Gorevim gorevim, float x, float y)
     {
         GameObject o = Esya(ad, x, y, 30);
         o.GetComponent<BoxCollider>().size = new Vector3(4, 4, 4);
