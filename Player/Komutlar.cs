@@ -47,16 +47,16 @@ public static class Komutlar
                 if (s != null) Engine.Run(() => s.value = Sayi(p[2]));
                 break;
             case "goto":
-                GameObject hedef = Bul<Transform>(p[1]) == null ? null : GameObject.Find(p[1]), oyuncu = Bul<CharacterController>("PLAYER")?.gameObject;
+                Transform hedef = Bul<Transform>(p[1]), oyuncu = Bul<Transform>("PLAYER");
                 if (hedef != null && oyuncu != null)
-                    oyuncu.transform.position = hedef.transform.position - new Vector3(0, 0, 1.5f);
+                    oyuncu.position = hedef.position - new Vector3(0, 0, 1.5f);
                 break;
             case "look":
                 Karakter karakter = Bul<Karakter>("PLAYER");
-                GameObject bakilan = Bul<Transform>(p[1]) == null ? null : GameObject.Find(p[1]);
+                Transform bakilan = Bul<Transform>(p[1]);
                 if (karakter != null && bakilan != null)
                 {
-                    Vector3 d = bakilan.transform.position - karakter.Kamera.transform.position;
+                    Vector3 d = bakilan.position - karakter.Kamera.transform.position;
                     karakter.Kamera.transform.eulerAngles = new Vector3((float)(-Math.Asin(d.y / d.magnitude) * 180 / Math.PI), (float)(Math.Atan2(d.x, d.z) * 180 / Math.PI), 0);
                 }
                 break;
@@ -72,8 +72,8 @@ public static class Komutlar
             case "show":
                 if (p.Length == 1)
                     foreach (GameObject g in Engine.Roots()) { if (g.activeSelf) Goster(g, 0); }
-                else if (Bul<Transform>(p[1]) != null)
-                    Goster(GameObject.Find(p[1]), 0);
+                else if (Bul<Transform>(p[1]) is Transform gosterilen)
+                    Goster(gosterilen.gameObject, 0);
                 break;
             default:
                 Console.WriteLine("unknown command " + p[0]);
@@ -87,7 +87,7 @@ public static class Komutlar
     static T Bul<T>(string ad) where T : class
     {
         GameObject g = GameObject.Find(ad);
-        T t = g == null ? null : g is T self ? self : typeof(T) == typeof(Transform) ? g.transform as T : g.GetComponent<T>();
+        T t = g == null ? null : typeof(T) == typeof(Transform) ? g.transform as T : g.GetComponent<T>();
         if (t == null) Console.WriteLine("no active " + ad + (typeof(T) == typeof(Transform) ? string.Empty : " with " + typeof(T).Name));
         return t;
     }

@@ -23,9 +23,7 @@ public class MenuTestleri : OyunTesti
     {
         foreach (var (saniye, basarim) in new[] { (3599, "one_hour_played"), (7200, "three_hour_played"), (18000, null) })
         {
-            Engine.Reset();
-            Steamworks.SteamUserStats.ResetAllStats(true);
-            PlayerPrefs.DeleteAll();
+            Baslat();
             PlayerPrefs.SetInt("Saniye", saniye);
             SahneYukle(Sahneler.Acilis);
             Komut("wait 1.1");

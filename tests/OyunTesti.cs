@@ -14,7 +14,10 @@ using Xunit;
 /// </summary>
 public abstract class OyunTesti : IDisposable
 {
-    protected OyunTesti()
+    protected OyunTesti() { Baslat(); }
+
+    /// <summary>An empty engine with the Player's scenes, no PlayerPrefs or achievements, in English.</summary>
+    protected static void Baslat()
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("en-US");
         Engine.Reset();
