@@ -269,7 +269,7 @@ public class Bolum1Testleri : OyunTesti
 
         Komut("goto elevator_A");
         Assert.True(asansor.GetBool("Asagida"));
-        Assert.EndsWith("$False$False$True", PlayerPrefs.GetString("GorevlerSaveData"));
+        Assert.EndsWith("$True$False$True", PlayerPrefs.GetString("GorevlerSaveData"));
         Komut("goto KitapGorev", "goto elevator_A");
         Assert.False(asansor.GetBool("Asagida"));
         Assert.False(k.AsansorKapisi.GetComponent<Gorev>().AsansorDurumu);

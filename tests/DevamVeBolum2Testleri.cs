@@ -29,6 +29,7 @@ public class DevamVeBolum2Testleri : OyunTesti
         Assert.Equal(1, k.PCGorev.GetComponent<Gorev>().Durum);
         Assert.True(k.AsansorKapisi.GetComponent<Gorev>().AsansorDurumu);
         Assert.True(k.SayiTxt2.activeSelf);
+        Komut("wait 240");
         Assert.StartsWith("Kitap|PC0|$True$False$True", PlayerPrefs.GetString("GorevlerSaveData"));
     }
 

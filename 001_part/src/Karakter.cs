@@ -669,14 +669,13 @@ public class Karakter : MonoBehaviour
                 Umutsuzluk += 2;
             }
             StartCoroutine(KorkutDeactive());
-            // The scare loop reschedules itself every 240 seconds. Each call also re-checks
-            // SaveData and may call LoadGame again, which moves the player back to the saved
-            // position.
+            // The scare loop reschedules itself every 240 seconds. Only the first call, while the
+            // loading canvas is up, loads the save.
             Invoke("KorkutDongu", 240);
             // Loading happens only when the saved stage name matches this stage. A SaveData
             // without "|" or "#" throws here, because the code indexes [1] and [3] without
             // checking.
-            if (PlayerPrefs.HasKey("SaveData") && PlayerPrefs.GetString("SaveData").Split('|')[1].Split('$')[3].Split('#')[0] == Bolumum.ToString())
+            if (LoadingCanvas.gameObject.activeInHierarchy && PlayerPrefs.HasKey("SaveData") && PlayerPrefs.GetString("SaveData").Split('|')[1].Split('$')[3].Split('#')[0] == Bolumum.ToString())
             {
                 LoadGame();
             }
@@ -1011,15 +1010,15 @@ public class Karakter : MonoBehaviour
             switch (other.gameObject.name)
             {
                 case "elevator_A":
-                    // Self-assignment is only there to run the setter and persist the elevator
-                    // state before it changes.
-                    TamamlananGorevler = tamamlananGorevler;
                     if (!other.gameObject.GetComponent<Animator>().GetBool("Asagida"))
                     {
                         other.gameObject.GetComponent<Animator>().Play("elevatorAnimation"); other.gameObject.GetComponent<Animator>().SetBool("Asagida", true); AsansorKapisi.GetComponent<Gorev>().AsansorDurumu = true;
                     }
                     else
                     { other.gameObject.GetComponent<Animator>().Play("elevatorAnimationters"); other.gameObject.GetComponent<Animator>().SetBool("Asagida", false); AsansorKapisi.GetComponent<Gorev>().AsansorDurumu = false; }
+                    // Self-assignment is only there to run the setter and persist the new elevator
+                    // state.
+                    TamamlananGorevler = tamamlananGorevler;
                     break;
             }
         SonTrigger = other.gameObject;
