@@ -56,12 +56,7 @@ public class Karakter : MonoBehaviour
     private bool Yuruyor { get { return yuruyor; } set { yuruyor = value; if (value) GetComponent<AudioSource>().Play(); else GetComponent<AudioSource>().Stop(); } }
     private bool SinirsizPil
     {
-        get
-        {
-            bool Boo = false;
-            if (PlayerPrefs.GetInt("Pil") == 1) Boo = true;
-            return Boo;
-        }
+        get { return PlayerPrefs.GetInt("Pil") == 1; }
     }// ayarlardaki sınırsız pil seçeneği için
     private bool FenerAcik { get { return _fenerDurumu; } set { _fenerDurumu = value; Fener.GetComponent<Light>().enabled = value; ImgFener.GetComponent<Image>().enabled = !value; } } // fenerin property i her çarpıldığında false ise true , true ise false olan property
     private float PilOmru
@@ -234,7 +229,7 @@ public class Karakter : MonoBehaviour
             if (GameEndGrup.padding.top < -1800 && GecenSure >= 37f)
                 Application.LoadLevel("Main Menu");
             else
-                GecenSure += Time.deltaTime * 1;
+                GecenSure += Time.deltaTime;
             // SaveData is deleted every frame during the ending, so an autosave from the ending
             // state cannot survive.
             PlayerPrefs.DeleteKey("SaveData");
@@ -1195,7 +1190,7 @@ public class Karakter : MonoBehaviour
                 GameObject.Find("Sound").transform.FindChild("Olum").GetComponent<AudioSource>().Play();
                 break;
             case "Silah":
-                GameObject.Find("Sound").transform.FindChild("Silah").GetComponent<AudioSource>().Play(); ;
+                GameObject.Find("Sound").transform.FindChild("Silah").GetComponent<AudioSource>().Play();
                 break;
             case "Item":
                 GameObject.Find("Sound").transform.FindChild("Item").GetComponent<AudioSource>().Play();
@@ -1207,7 +1202,7 @@ public class Karakter : MonoBehaviour
                 GameObject.Find("Sound").transform.FindChild("Nefes").GetComponent<AudioSource>().Play();
                 break;
             case "Harp":
-                GameObject.Find("Sound").transform.FindChild("Harp").GetComponent<AudioSource>().Play(); ;
+                GameObject.Find("Sound").transform.FindChild("Harp").GetComponent<AudioSource>().Play();
                 break;
         }
     }
@@ -1340,7 +1335,7 @@ public class Karakter : MonoBehaviour
     /// GorevBasarili(false), and re-appending to TamamlananGorevler also rewrites the save each
     /// time.
     /// </summary>
-    public void GorevLoad() { Debug.Log(PlayerPrefs.GetString("GorevlerSaveData")); string Save = PlayerPrefs.GetString("GorevlerSaveData"); string[] sItemList = Save.Split('$'); string[] Gorevler = sItemList[0].Split('|'); if (Save != string.Empty && sItemList.Length > 0) { AsansorKapisi.GetComponent<Gorev>().AsansorDurumu = sItemList[1] == "False" ? false : true; SayiTxt.gameObject.SetActive(sItemList[2] == "False" ? false : true); SayiTxt2.gameObject.SetActive(sItemList[3] == "False" ? false : true); } Debug.Log(Save); foreach (string G in Gorevler) { switch (G) { case "Kitap": Items.Remove("Kitap"); KapanacakObje = Envanter; ObjeKapat(); Kitaplik.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kitap|"; break; case "Kart": Items.Remove("Kart"); KapanacakObje = Envanter; ObjeKapat(); AsansorKapisi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kart|"; break; case "Silah": break; case "Pil": Items.Remove("Pil"); KapanacakObje = Envanter; ObjeKapat(); Saat.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Pil|"; break; case "TuvaletKey": Items.Remove("TuvaletKey"); KapanacakObje = Envanter; ObjeKapat(); TuvaletKapisi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "TuvaletKey|"; break; case "MorgAnahtar": Items.Remove("MorgAnahtar"); KapanacakObje = Envanter; ObjeKapat(); MorgBolmesi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "MorgAnahtar|"; break; case "Kat2Oda1Key": Items.Remove("Kat2Oda1Key"); KapanacakObje = Envanter; ObjeKapat(); Kat2Oda1Kapi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kat2Oda1Key|"; break; case "PC0": PCGorev.GetComponent<Gorev>().Durum = 0; PCGorev.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "PC0|"; break; case "PC1": PCGorev.GetComponent<Gorev>().Durum = 1; PCGorev.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "PC1|"; break; } } }//görevleri açan metod
+    public void GorevLoad() { Debug.Log(PlayerPrefs.GetString("GorevlerSaveData")); string Save = PlayerPrefs.GetString("GorevlerSaveData"); string[] sItemList = Save.Split('$'); string[] Gorevler = sItemList[0].Split('|'); if (Save != string.Empty && sItemList.Length > 0) { AsansorKapisi.GetComponent<Gorev>().AsansorDurumu = sItemList[1] != "False"; SayiTxt.gameObject.SetActive(sItemList[2] != "False"); SayiTxt2.gameObject.SetActive(sItemList[3] != "False"); } Debug.Log(Save); foreach (string G in Gorevler) { switch (G) { case "Kitap": Items.Remove("Kitap"); KapanacakObje = Envanter; ObjeKapat(); Kitaplik.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kitap|"; break; case "Kart": Items.Remove("Kart"); KapanacakObje = Envanter; ObjeKapat(); AsansorKapisi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kart|"; break; case "Silah": break; case "Pil": Items.Remove("Pil"); KapanacakObje = Envanter; ObjeKapat(); Saat.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Pil|"; break; case "TuvaletKey": Items.Remove("TuvaletKey"); KapanacakObje = Envanter; ObjeKapat(); TuvaletKapisi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "TuvaletKey|"; break; case "MorgAnahtar": Items.Remove("MorgAnahtar"); KapanacakObje = Envanter; ObjeKapat(); MorgBolmesi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "MorgAnahtar|"; break; case "Kat2Oda1Key": Items.Remove("Kat2Oda1Key"); KapanacakObje = Envanter; ObjeKapat(); Kat2Oda1Kapi.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "Kat2Oda1Key|"; break; case "PC0": PCGorev.GetComponent<Gorev>().Durum = 0; PCGorev.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "PC0|"; break; case "PC1": PCGorev.GetComponent<Gorev>().Durum = 1; PCGorev.GetComponent<Gorev>().GorevBasarili(false); TamamlananGorevler += "PC1|"; break; } } }//görevleri açan metod
     public void NefesAl()
     {
         Sound("Nefes");
